@@ -32,7 +32,7 @@ namespace DraraRel.Configuration.Internal.Helpers;
 [JsonSerializable(typeof(SellalixUpdateOptions))]
 [JsonSerializable(typeof(SellalixVpnOptions))]
 [JsonSourceGenerationOptions(
-    DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
+    DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingDefault,
     IgnoreReadOnlyFields = true,
     IgnoreReadOnlyProperties = true,
     NumberHandling = JsonNumberHandling.AllowReadingFromString,

@@ -23,32 +23,6 @@ namespace DraraRel.Configuration.Internal.Helpers
     /// Provides a collection of static (Shared in Visual Basic) members for accessing several methods that get type information at run time for use in serialization and deserialization.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Text.Json.SourceGeneration", "9.0.12.26613")]
-    [JsonSourceGenerationOptions(JsonSerializerDefaults.General, WriteIndented = true, NumberHandling = JsonNumberHandling.AllowReadingFromString, ReadCommentHandling = JsonCommentHandling.Skip, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingDefault, IgnoreReadOnlyFields = true, IgnoreReadOnlyProperties = true, UseStringEnumConverter = true)]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixActiveUsersOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixApiOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixComplianceOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixCyberSightOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixDiagnosticsOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixFilteringOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixFilteringTechnologyOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixIpcOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixLocalDomainsOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixLogCachingOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixLogOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixLoopbackProxyOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixMessageProcessorOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixNtpTimeProviderOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixPolicyServiceOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixQueryProcessorOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixRegistrationOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixServiceMonitoringOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixStatusApiOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixSynchronizationOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixTransparentProxyOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixTrayIconOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixUpdateOptions))]
-    [JsonSerializable(typeof(global::DraraRel.Configuration.Options.SellalixVpnOptions))]
     internal partial class SellalixConfigurationJsonSerializerContext : JsonSerializerContext, IJsonTypeInfoResolver
     {
 
@@ -90,7 +64,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "IPv4Address",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("IPv4Address", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("IPv4Address", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[0] = JsonMetadataServices.CreatePropertyInfo<string>(options, info0);
             properties[0].IsGetNullable = false;
@@ -110,7 +84,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "IPv6Address",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("IPv6Address", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("IPv6Address", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[1] = JsonMetadataServices.CreatePropertyInfo<string>(options, info1);
             properties[1].IsGetNullable = false;
@@ -130,7 +104,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "FilterShSuffixes",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("FilterShSuffixes", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(global::System.Collections.Generic.IReadOnlyCollection<string>), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("FilterShSuffixes", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(global::System.Collections.Generic.IReadOnlyCollection<string>), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[2] = JsonMetadataServices.CreatePropertyInfo<global::System.Collections.Generic.IReadOnlyCollection<string>>(options, info2);
             properties[2].IsGetNullable = false;
@@ -150,7 +124,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "FilterShAddress",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("FilterShAddress", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixBlockPageOptions).GetProperty("FilterShAddress", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[3] = JsonMetadataServices.CreatePropertyInfo<string>(options, info3);
             properties[3].IsGetNullable = false;
@@ -231,7 +205,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "DelayBetweenRequests",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixApiOptions).GetProperty("DelayBetweenRequests", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(global::System.TimeSpan), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixApiOptions).GetProperty("DelayBetweenRequests", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(global::System.TimeSpan), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[0] = JsonMetadataServices.CreatePropertyInfo<global::System.TimeSpan>(options, info0);
             var info1 = new JsonPropertyInfoValues<string>
@@ -249,7 +223,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "BaseUrl",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixApiOptions).GetProperty("BaseUrl", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(string), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixApiOptions).GetProperty("BaseUrl", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(string), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[1] = JsonMetadataServices.CreatePropertyInfo<string>(options, info1);
             properties[1].IsGetNullable = false;
@@ -323,7 +297,7 @@ namespace DraraRel.Configuration.Internal.Helpers
                 NumberHandling = null,
                 PropertyName = "ShouldRedactPersonalInformation",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixComplianceOptions).GetProperty("ShouldRedactPersonalInformation", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, propertyType: typeof(bool), indexParameters: global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                AttributeProviderFactory = static () => typeof(global::DraraRel.Configuration.Options.SellalixComplianceOptions).GetProperty("ShouldRedactPersonalInformation", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic, binder: null, returnType: typeof(bool), types: global::System.Array.Empty<global::System.Type>(), modifiers: null),
             };
             properties[0] = JsonMetadataServices.CreatePropertyInfo<bool>(options, info0);
             return properties;

@@ -3,31 +3,6 @@ namespace Microsoft.Extensions.Configuration.Binder.SourceGeneration
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Extensions.Configuration.Binder.SourceGeneration", "9.0.12.26613")]
     internal static class BinderExtensions
     {
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+dQKAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+UwLAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+bQLAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+SgMAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+Z4MAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+RQNAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+YwNAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+QAOAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+YgOAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+fAOAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+WoPAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+eAPAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+UgQAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+cQQAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+UYRAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+cYRAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+UISAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+cASAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+ToTAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+b4TAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+TIUAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+bIUAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+TQVAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+aYVAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
-        [global::System.Runtime.CompilerServices.InterceptsLocation(1, "fFK6NQi/yQbavRSve0YD+RQWAABJU2VydmljZUNvbGxlY3Rpb25FeHRlbnNpb25zLmNz")]
         public static global::Microsoft.Extensions.DependencyInjection.IServiceCollection Configure<TOptions>(
             this global::Microsoft.Extensions.DependencyInjection.IServiceCollection services,
             global::Microsoft.Extensions.Configuration.IConfiguration config)
