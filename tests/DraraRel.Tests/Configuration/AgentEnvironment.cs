@@ -1,4 +1,7 @@
 using DraraRel.Configuration;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Win32;
 
 namespace DraraRel.Tests.Configuration;
@@ -30,6 +33,7 @@ internal sealed class AgentEnvironment : IDisposable
     {
         using var key = Registry.LocalMachine.CreateSubKey(RegistryKey);
         key.SetValue(name, value);
+        key.Flush(); // Mono writes its registry files later; another handle to the key reads the file.
     }
 
     public void WriteBesideProgram(string fileName, string json)
@@ -38,6 +42,28 @@ internal sealed class AgentEnvironment : IDisposable
         if (!_besideProgram.ContainsKey(path))
             _besideProgram[path] = File.Exists(path) ? File.ReadAllText(path) : null;
         File.WriteAllText(path, json);
+    }
+
+    /// <summary>
+    /// Builds a host. Under Mono, two handles opened on one registry key at once can drop each other's view of it,
+    /// and the registry provider's watch thread opens the key while the first load runs: build again on that error,
+    /// and load the configuration again once the thread has gone to sleep.
+    /// </summary>
+    public static IHost Build(Func<HostApplicationBuilder> create)
+    {
+        for (var attempt = 1; ; attempt++)
+        {
+            try
+            {
+                var host = create().Build();
+                Thread.Sleep(200);
+                ((IConfigurationRoot)host.Services.GetRequiredService<IConfiguration>()).Reload();
+                return host;
+            }
+            catch (IOException) when (attempt < 3)
+            {
+            }
+        }
     }
 
     public static T WaitFor<T>(Func<T> read, Func<T, bool> until)
@@ -55,7 +81,14 @@ internal sealed class AgentEnvironment : IDisposable
 
     private void Clear()
     {
-        Registry.LocalMachine.DeleteSubKeyTree(RegistryKey, false);
+        // Values only: Mono's registry keeps handing out a deleted key while other handles to it live.
+        using (var key = Registry.LocalMachine.CreateSubKey(RegistryKey))
+        {
+            foreach (var value in key.GetValueNames())
+                key.DeleteValue(value);
+            key.Flush();
+        }
+
         File.Delete(WritableSettingsFile);
         foreach (var log in Directory.GetFiles(LogDirectory))
             File.Delete(log);

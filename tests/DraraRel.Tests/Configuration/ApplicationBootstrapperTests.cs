@@ -23,8 +23,8 @@ public class ApplicationBootstrapperTests
         environment.SetRegistry("Hostname", "registry");
         environment.SetRegistry("TrayIcon", "Enabled");
 
-        using var host = ApplicationBootstrapper.CreateApplicationBuilder(
-            ["--TrayIcon:VpnSectionHeaderTitle=command line"], "Tests", "Tests", includeConsoleLogging: false).Build();
+        using var host = AgentEnvironment.Build(() => ApplicationBootstrapper.CreateApplicationBuilder(
+            ["--TrayIcon:VpnSectionHeaderTitle=command line"], "Tests", "Tests", includeConsoleLogging: false));
 
         var trayIcon = host.Services.GetRequiredService<IOptionsMonitor<SellalixTrayIconOptions>>();
         Assert.Equal("base", host.Services.GetRequiredService<IOptions<SellalixIpcOptions>>().Value.NamedPipeName);
@@ -55,7 +55,7 @@ public class ApplicationBootstrapperTests
             }
             """);
 
-        using var host = ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Tests", includeConsoleLogging: false).Build();
+        using var host = AgentEnvironment.Build(() => ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Tests", includeConsoleLogging: false));
 
         var localDomains = host.Services.GetRequiredService<IOptions<SellalixLocalDomainsOptions>>().Value;
         Assert.Contains("corp.test", localDomains.LocalDomainsIPv4);
@@ -93,7 +93,7 @@ public class ApplicationBootstrapperTests
             }
             """);
 
-        using var host = ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Tests", includeConsoleLogging: false).Build();
+        using var host = AgentEnvironment.Build(() => ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Tests", includeConsoleLogging: false));
 
         var loopback = host.Services.GetRequiredService<IOptions<SellalixLoopbackProxyOptions>>().Value;
         Assert.Equal("StandardTcp", loopback.UpstreamProtocolTypeOrder);
@@ -110,7 +110,7 @@ public class ApplicationBootstrapperTests
         environment.WriteSettings("""{ "Logs": { "FirstPartyLogLevel": "Information", "ThirdPartyLogLevel": "Information" } }""");
         var scopedSources = new Dictionary<string, IReadOnlyCollection<string>> { ["Scoped"] = ["DraraRel.Scoped"] };
 
-        using (var host = ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Core", scopedSources, includeConsoleLogging: false).Build())
+        using (var host = AgentEnvironment.Build(() => ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Core", scopedSources, includeConsoleLogging: false)))
         {
             Assert.Equal(environment.LogDirectory, host.Services.GetRequiredService<IHostEnvironment>().GetLogDirectory());
             var loggers = host.Services.GetRequiredService<ILoggerFactory>();
