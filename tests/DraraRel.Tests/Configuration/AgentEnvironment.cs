@@ -10,7 +10,7 @@ namespace DraraRel.Tests.Configuration;
 /// Points the agent at a test environment and clears what the tests write: the writable settings file, the logs,
 /// the registry key and the settings files beside the program.
 /// </summary>
-internal sealed class AgentEnvironment : IDisposable
+public sealed class AgentEnvironment : IDisposable
 {
     public const string Name = "Testing";
     private readonly Dictionary<string, string?> _besideProgram = new();

@@ -1,3 +1,4 @@
+using DraraRel.Configuration.Options;
 using DraraRel.Ipc;
 using DraraRel.Ipc.Internal.Factories;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -14,6 +15,8 @@ public static class ServiceCollectionExtensions
     private static void AddTrayIconClientCore(this IServiceCollection services)
     {
         services.TryAddTransient<IIpcClientFactory, IpcClientFactory>();
+        services.AddOptions<SellalixIpcOptions>(IpcClientFactory.FilteringService)
+            .BindConfiguration(IpcClientFactory.SectionOf(IpcClientFactory.FilteringService));
     }
 
     public static void AddServiceManagerClient(this IServiceCollection services)
@@ -24,5 +27,7 @@ public static class ServiceCollectionExtensions
     private static void AddServiceManagerClientCore(this IServiceCollection services)
     {
         services.TryAddTransient<IIpcClientFactory, IpcClientFactory>();
+        services.AddOptions<SellalixIpcOptions>(IpcClientFactory.ServiceManager)
+            .BindConfiguration(IpcClientFactory.SectionOf(IpcClientFactory.ServiceManager));
     }
 }
