@@ -52,4 +52,34 @@ public enum VpnSettingsStateMode
     /// device the device to obtain a new state and act accordingly,</para>
     /// </remarks>
     Disabled = 3,
+
+    /// <summary>
+    /// The device's administrator removed the VPN from the device.
+    /// </summary>
+    RemovedByDeviceAdmin = 4,
+
+    /// <summary>
+    /// The VPN is forced disconnected.
+    /// </summary>
+    ForceVpnDisconnected = 5,
+
+    /// <summary>
+    /// The VPN is forced disconnected while the device keeps its connectivity.
+    /// </summary>
+    ForceVpnDisconnectedAllowConnectivity = 6,
+
+    /// <summary>
+    /// The VPN cannot connect because the user's credentials are missing.
+    /// </summary>
+    ErrorUserAuthCredentialsMissing = 7,
+
+    /// <summary>
+    /// The VPN is managed by a remote monitoring and management tool, not by the agent.
+    /// </summary>
+    ManagedByRmm = 8,
+
+    /// <summary>
+    /// The VPN is hidden from the user.
+    /// </summary>
+    Hidden = 9,
 }

@@ -1,15 +1,15 @@
 using System.Diagnostics;
-using DraraRel.Configuration;
 using DraraRel.Ipc;
 using DraraRel.Tests.Configuration;
+using DraraRel.WindowsAgent.TrayIcon;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 
 namespace DraraRel.Tests.Ipc;
 
 /// <summary>
-/// Starts the stand-in agent services (stubs/AgentServices) as the README says, and a host joined as the tray
-/// joins its IPC clients; both read the same configuration.
+/// Starts the stand-in agent services (stubs/AgentServices) as the README says, and the tray's host as its start
+/// builds it; both read the same configuration.
 /// </summary>
 public sealed class AgentServicesFixture : IDisposable
 {
@@ -35,29 +35,35 @@ public sealed class AgentServicesFixture : IDisposable
         }
         """;
 
-    private readonly Process _agentServices;
+    private Process _agentServices;
 
     public AgentServicesFixture()
     {
         Environment = new AgentEnvironment();
         Environment.WriteSettings(Settings);
-        _agentServices = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppContext.BaseDirectory, "AgentServices.exe"))
+        _agentServices = StartAgentServices();
+
+        Tray = AgentEnvironment.Build(() => Program.CreateApplicationBuilder([]));
+        Clients = Tray.Services.GetRequiredService<IIpcClientFactory>();
+        for (var attempt = 1; !AgentEnvironment.WaitFor(Serving, serving => serving || _agentServices.HasExited); attempt++)
+        {
+            // Mono's registry can fail the stand-in's first configuration load (see AgentEnvironment.Build).
+            if (attempt == 3) throw new InvalidOperationException("The stand-in agent services did not start.");
+            if (!_agentServices.HasExited) _agentServices.Kill();
+            _agentServices = StartAgentServices();
+        }
+    }
+
+    private static Process StartAgentServices()
+    {
+        var process = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppContext.BaseDirectory, "AgentServices.exe"))
         {
             UseShellExecute = false,
             RedirectStandardOutput = true,
         })!;
-        _agentServices.OutputDataReceived += (_, _) => { };
-        _agentServices.BeginOutputReadLine();
-
-        Tray = AgentEnvironment.Build(() =>
-        {
-            var builder = ApplicationBootstrapper.CreateApplicationBuilder([], "Tests", "Tests", includeConsoleLogging: false);
-            builder.Services.AddTrayIconClient();
-            builder.Services.AddServiceManagerClient();
-            return builder;
-        });
-        Clients = Tray.Services.GetRequiredService<IIpcClientFactory>();
-        AgentEnvironment.WaitFor(() => Serving(), serving => serving);
+        process.OutputDataReceived += (_, _) => { };
+        process.BeginOutputReadLine();
+        return process;
     }
 
     public AgentEnvironment Environment { get; }
@@ -80,7 +86,7 @@ public sealed class AgentServicesFixture : IDisposable
 
     public void Dispose()
     {
-        _agentServices.Kill();
+        if (!_agentServices.HasExited) _agentServices.Kill();
         _agentServices.WaitForExit();
         Tray.Dispose();
         Environment.Dispose();

@@ -1,0 +1,6 @@
+namespace DraraRel.WindowsAgent.TrayIcon.Forms;
+
+internal interface IDiagnosticsForm
+{
+    void DisposeForm();
+}

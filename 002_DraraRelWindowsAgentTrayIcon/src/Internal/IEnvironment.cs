@@ -1,0 +1,6 @@
+namespace DraraRel.WindowsAgent.TrayIcon.Internal;
+
+public interface IEnvironment
+{
+    string MachineName { get; }
+}

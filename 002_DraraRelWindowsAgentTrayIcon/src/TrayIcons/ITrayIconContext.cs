@@ -1,0 +1,7 @@
+namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
+{
+    public interface ITrayIconContext
+    {
+        ITrayIconApplication Application { get; }
+    }
+}
