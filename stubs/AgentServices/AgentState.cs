@@ -9,7 +9,7 @@ using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 
-namespace AgentServices;
+namespace DraraRel.AgentServices;
 
 /// <summary>
 /// The two services' state and the work of each request.

@@ -7,7 +7,7 @@ using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 
-namespace AgentServices;
+namespace DraraRel.AgentServices;
 
 /// <summary>
 /// Serves one service's named pipe: one request a connection, answered by the service's handler.

@@ -258,7 +258,7 @@ namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
 
         private void ApplyHeaderIcons(ContextMenuStrip strip)
         {
-            int targetSize = ScaleIconSize(strip.DeviceDpi);
+            int targetSize = ScaleIconSize(GetDeviceDpi(strip));
 
             // Set menu image area so non-header items reserve space and all text aligns
             strip.ImageScalingSize = new Size(targetSize, targetSize);
@@ -276,6 +276,22 @@ namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
             _agentHeaderMenuItem.Image = _globeBitmap;
             _vpnHeaderMenuItem.Image = _vpnIconBitmap;
         }
+
+        // Control.DeviceDpi (.NET Framework 4.7) is missing from Mono's WinForms: there, the default DPI.
+        private static int GetDeviceDpi(Control control)
+        {
+            try
+            {
+                return ReadDeviceDpi(control);
+            }
+            catch (MissingMethodException)
+            {
+                return (int)DefaultDpi;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static int ReadDeviceDpi(Control control) => control.DeviceDpi;
 
         private static int ScaleIconSize(int deviceDpi)
         {
