@@ -11,7 +11,6 @@ using DraraRel.WindowsAgent.TrayIcon.Properties;
 using DraraRel.WindowsAgent.TrayIcon.Services;
 using DraraRel.WindowsAgent.TrayIcon.Views;
 using DraraRel.Configuration.Options;
-using DraraRel.Diagnostics.Extensions;
 using DraraRel.Ipc;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;

@@ -13,5 +13,10 @@ public enum TransportProtocol
     /// <summary>
     /// WireGuard VPN
     /// </summary>
-    WireGuard
+    WireGuard,
+
+    /// <summary>
+    /// OpenVPN
+    /// </summary>
+    OpenVpn
 }

@@ -210,6 +210,22 @@ namespace DraraRel.WindowsAgent.TrayIcon.Views.Tabs
          PositionOverlay();
       }
 
+      // Places the halo, the pin and its label over the projected server point; hides them without one.
+      private void PositionOverlay()
+      {
+         Visibility visibility = _dest == null ? Visibility.Collapsed : Visibility.Visible;
+         DestHalo.Visibility = DestPin.Visibility = DestChip.Visibility = visibility;
+         if ( _dest == null )
+            return;
+
+         Point screen = WorldToScreen( Project( _dest.Value.Lat, _dest.Value.Lon ) );
+         Place( DestHalo, screen, DestHalo.Width );
+         Place( DestPin, screen, DestPin.Width );
+         DestChip.Measure( new Size( double.PositiveInfinity, double.PositiveInfinity ) );
+         Canvas.SetLeft( DestChip, screen.X - ( DestChip.DesiredSize.Width / 2.0 ) );
+         Canvas.SetTop( DestChip, screen.Y - ( DestHalo.Height / 2.0 ) - DestChip.DesiredSize.Height - 2 );
+      }
+
       private static void Place( FrameworkElement el, Point screen, double size )
       {
          Canvas.SetLeft( el, screen.X - ( size / 2.0 ) );
