@@ -1,3 +1,4 @@
+// Part of the stand-in for the agent's filtering service and service manager (see Program.cs): their state and requests.
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using DraraRel.Configuration.Internal.Constants;

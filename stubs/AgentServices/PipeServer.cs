@@ -1,3 +1,4 @@
+// Part of the stand-in for the agent's filtering service and service manager (see Program.cs): a named pipe server.
 using System.IO.Pipes;
 using DraraRel.Configuration.Options;
 using DraraRel.Ipc.Internal;
