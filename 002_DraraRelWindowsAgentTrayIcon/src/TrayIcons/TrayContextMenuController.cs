@@ -594,8 +594,6 @@ namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
                 };
 
                 using var process = Process.Start(psi);
-
-                process?.WaitForExit();
             }
             catch (Exception ex)
             {
@@ -635,6 +633,9 @@ namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
                 _vpnConnectMenuItem.Dispose();
                 _vpnDisconnectMenuItem.Dispose();
                 _vpnDnsSeparatorItem.Dispose();
+                _transportProtocolIKEv2MenuItem.Dispose();
+                _transportProtocolWireGuardMenuItem.Dispose();
+                _transportProtocolMenuItem.Dispose();
                 _agentHeaderMenuItem.Dispose();
                 _agentDetailsMenuItem.Dispose();
                 _agentStatusSubItem.Dispose();
