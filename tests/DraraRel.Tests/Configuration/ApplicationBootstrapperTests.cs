@@ -1,9 +1,11 @@
 using DraraRel.Configuration;
 using DraraRel.Configuration.Options;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DraraRel.Tests.Configuration;
@@ -36,6 +38,17 @@ public class ApplicationBootstrapperTests
 
         environment.WriteSettings("""{ "TrayIcon": { "AgentSectionHeaderTitle": "changed" } }""");
         Assert.Equal("changed", AgentEnvironment.WaitFor(() => trayIcon.CurrentValue.AgentSectionHeaderTitle, x => x == "changed"));
+
+        // One registry value replaced by another: as many values as loaded, under another key.
+        using (var key = Registry.LocalMachine.CreateSubKey(environment.RegistryKey))
+        {
+            key.DeleteValue("Hostname");
+            key.Flush();
+        }
+        var clientId = Guid.NewGuid();
+        environment.SetRegistry("ClientId", clientId.ToString());
+        ((IConfigurationRoot)host.Services.GetRequiredService<IConfiguration>()).Reload();
+        Assert.Equal(clientId, host.Services.GetRequiredService<IOptionsMonitor<SellalixRegistrationOptions>>().CurrentValue.ClientId);
     }
 
     [Fact]

@@ -113,7 +113,7 @@ internal class RegistryConfigurationProvider : ConfigurationProvider
 
         // This reload is expensive and in-turn will inflate Closure/Func classes from use of MemoryExtensions extensions
         // because Microsoft uses ReloadToken inside ConfigurationBuilder. It is cheaper to just check elements
-        var doReload = Data.Count != configurationData.Count || !configurationData.All(x => Data[x.Key] == x.Value) ;
+        var doReload = Data.Count != configurationData.Count || !configurationData.All(x => Data.TryGetValue(x.Key, out var value) && value == x.Value) ;
         if (doReload)
         {
             Data = configurationData;

@@ -22,6 +22,7 @@ internal class SellalixLocalDomainOptionsPostConfigureOptions : IPostConfigureOp
         ".24.172.in-addr.arpa", ".25.172.in-addr.arpa", ".26.172.in-addr.arpa", ".27.172.in-addr.arpa", // RFC 1918 reverse
         ".28.172.in-addr.arpa", ".29.172.in-addr.arpa",  ".30.172.in-addr.arpa", ".31.172.in-addr.arpa", // RFC 1918 reverse
         ".168.192.in-addr.arpa",  // RFC 1918 reverse
+        ".2.0.192.in-addr.arpa", // RFC 5737 reverse
         ".100.51.198.in-addr.arpa", // RFC 5737 reverse
         ".113.0.203.in-addr.arpa", // RFC 5737 reverse
         ".local" // .local TLD (RFC 6762 — mDNS)
