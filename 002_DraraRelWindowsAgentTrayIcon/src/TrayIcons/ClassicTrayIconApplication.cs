@@ -161,8 +161,7 @@ internal class ClassicTrayIconApplication : ITrayIconApplication, IDisposable
         if (e.Button is MouseButtons.Left)
         {
             // What a great idea to privatize displaying the context menu!
-            System.Type notifyIconType = typeof(NotifyIcon);
-            System.Reflection.MethodInfo? method = notifyIconType.GetMethod("ShowContextMenu",
+            MethodInfo? method = typeof(NotifyIcon).GetMethod("ShowContextMenu",
                 BindingFlags.Instance | BindingFlags.NonPublic);
             method?.Invoke(_notifyIcon, null);
         }

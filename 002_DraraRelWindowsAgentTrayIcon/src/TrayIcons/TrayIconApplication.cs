@@ -35,7 +35,7 @@ namespace DraraRel.WindowsAgent.TrayIcon.TrayIcons
         private readonly IDeviceLocationReporter _deviceLocationReporter;
         private readonly IHostEnvironment _hostEnvironment;
         private readonly IManualConnectPromptGate _manualConnectPromptGate;
-        private readonly Func<Views.DiagnosticsWindow> _diagnosticsWindowFactory;
+        private readonly Func<DiagnosticsWindow> _diagnosticsWindowFactory;
 
         private volatile bool _disposed;
         private Timer _updateInfoTimer;
