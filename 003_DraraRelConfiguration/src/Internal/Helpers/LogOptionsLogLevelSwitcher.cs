@@ -23,8 +23,7 @@ internal class LogOptionsLogLevelSwitcher : LoggingLevelSwitch, IDisposable
 
     private void OnOptionsChanged(SellalixLogOptions logOptions, string name)
     {
-        LogEventLevel logEventLevel = ToLogEventLevel(_logLevelSelector(logOptions));
-        MinimumLevel = logEventLevel;
+        MinimumLevel = ToLogEventLevel(_logLevelSelector(logOptions));
     }
 
     private static LogEventLevel ToLogEventLevel(LogLevel level) => level switch
